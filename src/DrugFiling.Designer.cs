@@ -36,7 +36,7 @@ namespace 药品资质备案信息采集
         }
 
         //标题行
-        private static void SetTitleRow(FarPoint.Win.Spread.Cells cells, int row, string text, FarPoint.Win.ComplexBorderSideStyle bottom)
+        protected static void SetTitleRow(FarPoint.Win.Spread.Cells cells, int row, string text, FarPoint.Win.ComplexBorderSideStyle bottom)
         {
             FarPoint.Win.ComplexBorderSideStyle none = FarPoint.Win.ComplexBorderSideStyle.None;
             FarPoint.Win.ComplexBorderSideStyle thin = FarPoint.Win.ComplexBorderSideStyle.ThinLine;
@@ -62,7 +62,7 @@ namespace 药品资质备案信息采集
         }
 
         //只读的说明单元格
-        private static FarPoint.Win.Spread.Cell SetLabel(FarPoint.Win.Spread.Cells cells, int row, int col, string text)
+        protected static FarPoint.Win.Spread.Cell SetLabel(FarPoint.Win.Spread.Cells cells, int row, int col, string text)
         {
             FarPoint.Win.Spread.Cell cell = cells.Get(row, col);
             cell.Border = FrameBorder();
@@ -81,7 +81,7 @@ namespace 药品资质备案信息采集
         }
 
         //输入单元格
-        private static FarPoint.Win.Spread.Cell SetInput(FarPoint.Win.Spread.Cells cells, int row, int col, int span, string tag)
+        protected static FarPoint.Win.Spread.Cell SetInput(FarPoint.Win.Spread.Cells cells, int row, int col, int span, string tag)
         {
             FarPoint.Win.Spread.Cell cell = cells.Get(row, col);
             cell.Border = FrameBorder();
@@ -91,7 +91,7 @@ namespace 药品资质备案信息采集
             return cell;
         }
 
-        private static void SetMemo(FarPoint.Win.Spread.Cells cells, int row, string tag, int maxLength)
+        protected static void SetMemo(FarPoint.Win.Spread.Cells cells, int row, string tag, int maxLength)
         {
             SetLabel(cells, row, 0, tag);
             FarPoint.Win.Spread.CellType.TextCellType memoCellType = new FarPoint.Win.Spread.CellType.TextCellType();
@@ -367,6 +367,8 @@ namespace 药品资质备案信息采集
             {
                 cells.Get(22, col).Border = FrameBorder();
             }
+
+            LayoutSheet(cells);
 
             this.fpSpread1_Sheet1.ColumnHeader.Visible = false;
             float[] columnWidths = { 144F, 70F, 56F, 97F, 88F, 143F, 94F, 91F, 83F, 72F, 34F, 44F };

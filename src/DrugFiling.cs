@@ -6,13 +6,16 @@ namespace 药品资质备案信息采集
 {
     public partial class DrugFiling : Form
     {
-        string[] m_sFields = {"AK090","目录编号","目录名称","目录剂型",
+        protected enumTableType m_tableType = enumTableType.Register;
+        protected string m_sTableName = "药品备案表";
+
+        protected string[] m_sFields = {"AK090","目录编号","目录名称","目录剂型",
                               "通用名称","商品名称", "剂型", "药品生产企业名称",
                               "药品适应症", "药品用法用量","药品申报企业名称", "申报人姓名",
                               "申报人联系电话","申报时间", "市医保中心经办人姓名",
                               "市医保中心经办人联系方式", "接收时间","备案生效时间","导出报盘标志","导出报盘时间"};
 
-        string[] m_sFieldsNullable = {"AK090" ,"ID", "目录剂型", "商品名称",
+        protected string[] m_sFieldsNullable = {"AK090" ,"ID", "目录剂型", "商品名称",
                               "市医保中心经办人姓名", "市医保中心经办人联系方式", "接收时间",
                               "备案生效时间" ,"导出报盘标志","导出报盘时间"};
 
@@ -48,6 +51,14 @@ namespace 药品资质备案信息采集
             }
         }
 
+        /// <summary>
+        /// Called by InitializeComponent once the 药品备案表 cells are laid out, so that the other
+        /// entry forms can change them into their own.
+        /// </summary>
+        protected virtual void LayoutSheet(FarPoint.Win.Spread.Cells cells)
+        {
+        }
+
         private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
         {
         }
@@ -78,7 +89,7 @@ namespace 药品资质备案信息采集
                 MessageBox.Show(errmsg, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            Global.SaveData(ref fpSpread1_Sheet1, ref m_sId, enumTableType.Register, "药品备案表", m_sFields, m_sFieldsNullable,
+            Global.SaveData(ref fpSpread1_Sheet1, ref m_sId, m_tableType, m_sTableName, m_sFields, m_sFieldsNullable,
                             "药品基本信息表", m_sDrugFields, m_sDrugFieldsNullable,
                             2, m_leechdom);        
         }
@@ -107,8 +118,8 @@ namespace 药品资质备案信息采集
                 MessageBox.Show(@"请选择目录数据", @"问题", MessageBoxButtons.OK, MessageBoxIcon.Question);
                 return;
             }   
-            Global.BindLeechdom(ref fpSpread1_Sheet1, enumTableType.Register, m_leechdom);
-            Global.LoadAndBind(ref fpSpread1_Sheet1, enumTableType.Register, "药品备案表", "药品基本信息表", m_sId, m_leechdom, m_sFields, m_sDrugFields,2);
+            Global.BindLeechdom(ref fpSpread1_Sheet1, m_tableType, m_leechdom);
+            Global.LoadAndBind(ref fpSpread1_Sheet1, m_tableType, m_sTableName, "药品基本信息表", m_sId, m_leechdom, m_sFields, m_sDrugFields,2);
         }
 
         private void fpSpread1_CellClick_1(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
