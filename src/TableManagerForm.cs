@@ -22,6 +22,11 @@ namespace 药品资质备案信息采集
             InitializeComponent();
             m_type = type;
             this.Text = TableNames[(int)type];
+            dgvList.AutoGenerateColumns = false;
+            foreach (string name in ListColumns)
+            {
+                dgvList.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = name, HeaderText = name, Name = name });
+            }
             LoadList();
         }
 
@@ -48,10 +53,6 @@ namespace 药品资质备案信息采集
             {
                 conn.Open();
                 dgvList.DataSource = dbClass.SelectToDataTable(conn, string.Format("select * from {0} order by ID", TableNames[(int)m_type]));
-            }
-            foreach (DataGridViewColumn column in dgvList.Columns)
-            {
-                column.Visible = Array.IndexOf(ListColumns, column.Name) >= 0;
             }
         }
 
