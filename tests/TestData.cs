@@ -58,13 +58,14 @@ namespace Tests
             Sheet(form).GetCellFromTag(null, tag).Text = text;
         }
 
-        /// <summary>Fills the fields every entry form requires, and specification rows from the first one (row 6).</summary>
+        /// <summary>Fills the empty fields every entry form requires, and specification rows from the first one (row 6).</summary>
         public static void Fill(DrugFiling form, string name, params string[][] drugRows)
         {
             foreach (string tag in new[] { "通用名称", "剂型", "药品生产企业名称", "药品申报企业名称", "申报人姓名", "申报人联系电话",
-                                           "药品适应症", "药品用法用量", "申请变更内容", "复合药/中药软胶囊", "目录中对比参照目录编号1", "目录中对比参照目录名称1" })
+                                           "药品适应症", "药品用法用量", "申请变更内容", "复合药/中药软胶囊", "目录编号", "目录名称", "目录中对比参照目录编号1", "目录中对比参照目录名称1" })
             {
-                if (Sheet(form).GetCellFromTag(null, tag) != null)
+                Cell cell = Sheet(form).GetCellFromTag(null, tag);
+                if (cell != null && cell.Text == "")
                 {
                     Set(form, tag, tag == "通用名称" ? name : tag + "值");
                 }
