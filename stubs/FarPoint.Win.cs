@@ -223,35 +223,39 @@ namespace FarPoint.Win.Spread
         public bool Resizable { get; set; }
     }
 
-    public class Rows
+    /// <summary>Rows or columns, each made when it is first asked for.</summary>
+    public abstract class Lines<T>
     {
-        private readonly Dictionary<int, Row> rows = new Dictionary<int, Row>();
+        private readonly Dictionary<int, T> items = new Dictionary<int, T>();
 
-        public Row Get(int index)
+        protected abstract T Create(int index);
+
+        public T Get(int index)
         {
-            Row row;
-            if (!rows.TryGetValue(index, out row))
+            T item;
+            if (!items.TryGetValue(index, out item))
             {
-                rows[index] = row = new Row(index);
+                items[index] = item = Create(index);
             }
-            return row;
+            return item;
         }
     }
 
-    public class Columns
+    public class Rows : Lines<Row>
     {
-        private readonly Dictionary<int, Column> columns = new Dictionary<int, Column>();
+        protected override Row Create(int index)
+        {
+            return new Row(index);
+        }
+    }
 
+    public class Columns : Lines<Column>
+    {
         public Column Default { get; } = new Column(-1);
 
-        public Column Get(int index)
+        protected override Column Create(int index)
         {
-            Column column;
-            if (!columns.TryGetValue(index, out column))
-            {
-                columns[index] = column = new Column(index);
-            }
-            return column;
+            return new Column(index);
         }
     }
 

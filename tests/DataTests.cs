@@ -9,18 +9,15 @@ namespace Tests
 {
     public class DataTests
     {
-        private static readonly string[] Row1 = { "国药准字H1", "10mg", "", "盒", "24", "粒", "1.5", "2", "3" };
-        private static readonly string[] Row2 = { "国药准字H2", "20mg", "", "瓶", "12", "片", "", "4", "" };
-
         [Fact]
         public void ExportWritesARowPerSpecificationRowOfEveryForm()
         {
             TestData.ClearDataDb();
-            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "阿莫西林", "胶囊剂" }), false), "甲's", Row1, Row2);
-            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "布洛芬", "片剂" }), false), "乙", Row1);
-            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "丸剂" }, new object[] { 1004L, "Z004", "丁", "丸剂" }), false), "丙", Row2);
-            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { DBNull.Value, "", "", "" }), false), "戊", Row1);
-            TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1005L, "X005", "己", "片剂" }), false), "己", Row1, Row2);
+            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "阿莫西林", "胶囊剂" }), false), "甲's", TestData.Row1, TestData.Row2);
+            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "布洛芬", "片剂" }), false), "乙", TestData.Row1);
+            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "丸剂" }, new object[] { 1004L, "Z004", "丁", "丸剂" }), false), "丙", TestData.Row2);
+            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { DBNull.Value, "", "", "" }), false), "戊", TestData.Row1);
+            TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1005L, "X005", "己", "片剂" }), false), "己", TestData.Row1, TestData.Row2);
             string file = Path.GetTempFileName();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Template.mdb"), file, true);
 
@@ -45,9 +42,9 @@ namespace Tests
         public void DeleteMedicareRemovesOneFormOrEveryFormOfItsKind()
         {
             TestData.ClearDataDb();
-            string first = TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "甲", "" }), false), "甲", Row1, Row2);
-            string second = TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "乙", "" }), false), "乙", Row1);
-            string price = TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "" }), false), "丙", Row1);
+            string first = TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "甲", "" }), false), "甲", TestData.Row1, TestData.Row2);
+            string second = TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "乙", "" }), false), "乙", TestData.Row1);
+            string price = TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "" }), false), "丙", TestData.Row1);
 
             new DbEntity().DeleteMedicare(enumTableType.Register, first);
 

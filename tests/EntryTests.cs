@@ -11,9 +11,6 @@ namespace Tests
 {
     public class EntryTests
     {
-        private static readonly string[] Row1 = { "国药准字H1", "10mg", "", "盒", "24", "粒", "1.5", "2", "3" };
-        private static readonly string[] Row2 = { "国药准字H2", "20mg", "", "瓶", "12", "片", "", "", "" };
-
         private static string Text(DrugFiling form, int row, int col)
         {
             return TestData.Sheet(form).Cells.Get(row, col).Text;
@@ -24,7 +21,7 @@ namespace Tests
         {
             TestData.ClearDataDb();
             DrugFiling form = new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "阿莫西林", "胶囊剂" }), false);
-            string id = TestData.Save(form, "阿莫西林胶囊", Row1, Row2);
+            string id = TestData.Save(form, "阿莫西林胶囊", TestData.Row1, TestData.Row2);
 
             Assert.Equal("X001", TestData.Sheet(form).GetCellFromTag(null, "目录编号").Text);
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), TestData.Sheet(form).GetCellFromTag(null, "申报时间").Text);
@@ -48,7 +45,7 @@ namespace Tests
         public void ValidationNamesTheMissingOrWrongField()
         {
             DrugFiling form = new DrugFiling("", null, false);
-            TestData.Fill(form, "", Row1, new[] { "国药准字H2", "", "", "瓶", "12", "片" });
+            TestData.Fill(form, "", TestData.Row1, new[] { "国药准字H2", "", "", "瓶", "12", "片" });
             SheetView sheet = TestData.Sheet(form);
             string[] drugFields = TestData.Field<string[]>(form, "m_sDrugFields"), drugNullable = TestData.Field<string[]>(form, "m_sDrugFieldsNullable");
             string errmsg = "";
@@ -73,12 +70,12 @@ namespace Tests
         {
             TestData.ClearDataDb();
             AlterationFiling form = new AlterationFiling("", null, false);
-            TestData.Fill(form, "布洛芬", Row1);
+            TestData.Fill(form, "布洛芬", TestData.Row1);
             string errmsg = "";
             Assert.False(Global.ValidateForm(TestData.Sheet(form), TestData.Field<string[]>(form, "m_sFields"), TestData.Field<string[]>(form, "m_sFieldsNullable"), ref errmsg, null));
             Assert.Contains("AK090", errmsg);
 
-            string id = TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "布洛芬", "片剂" }), false), "布洛芬", Row1);
+            string id = TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "布洛芬", "片剂" }), false), "布洛芬", TestData.Row1);
             DataRow stored = TestData.Query("select * from 药品备案信息变更申报表").Rows[0];
             Assert.Equal(new object[] { 1002L, "申请变更内容值" }, new[] { stored["AK090"], stored["申请变更内容"] });
 
@@ -95,7 +92,7 @@ namespace Tests
         {
             TestData.ClearDataDb();
             PriceFiling form = new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "六味地黄丸", "丸剂" }, new object[] { 1004L, "Z004", "杞菊地黄丸", "丸剂" }), false);
-            string id = TestData.Save(form, "复方丸", Row1);
+            string id = TestData.Save(form, "复方丸", TestData.Row1);
 
             Assert.Equal("杞菊地黄丸", TestData.Sheet(form).GetCellFromTag(null, "目录中对比参照目录名称2").Text);
             Assert.Equal(new object[] { "Z003", 1003L, "Z004", 1004L, "复合药/中药软胶囊值" },
@@ -111,9 +108,9 @@ namespace Tests
         public void ManagerFormsListTheFormsOfTheirKind()
         {
             TestData.ClearDataDb();
-            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "甲", "" }), false), "甲", Row1);
-            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "乙", "" }), false), "乙", Row1);
-            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "" }), false), "丙", Row1);
+            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1001L, "X001", "甲", "" }), false), "甲", TestData.Row1);
+            TestData.Save(new DrugFiling("", TestData.Leechdom(new object[] { 1002L, "X002", "乙", "" }), false), "乙", TestData.Row1);
+            TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "" }), false), "丙", TestData.Row1);
 
             Assert.Equal(new[] { "甲", "乙" }, Listed(new TableManagerForm(enumTableType.Register)));
             Assert.Equal(new[] { "丙" }, Listed(new PriceTableManagerForm()));

@@ -17,6 +17,10 @@ namespace Tests
     /// <summary>Data.mdb emptied, catalog entries, and the entry forms' sheets and handlers.</summary>
     static class TestData
     {
+        // Specification rows by sheet column: 药品批准文号, 规格 (two columns), 包材, 装量, 单位, 发改委定价, 中标价, 中标零售价.
+        public static readonly string[] Row1 = { "国药准字H1", "10mg", "", "盒", "24", "粒", "1.5", "2", "3" };
+        public static readonly string[] Row2 = { "国药准字H2", "20mg", "", "瓶", "12", "片", "", "4", "" };
+
         public static void ClearDataDb()
         {
             foreach (string table in new[] { "药品备案表", "价格管理药品备案表", "药品备案信息变更申报表", "药品基本信息表", "药品目录" })
