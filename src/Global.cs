@@ -187,8 +187,8 @@ namespace 药品资质备案信息采集
 
                 DataTable drugs = dbClass.SelectToDataTable(conn, string.Format("select * from {0} where 所属表ID=? and 所属表类型=? order by ID", drugTableName),
                                                             Convert.ToInt32(id), (int)type);
-                int begin = FindRow(sheet, "DrugBegin");
-                for (int row = 0; row < drugs.Rows.Count && begin + 1 + row < FindRow(sheet, "DrugEnd"); row++)
+                int begin = FindRow(sheet, "DrugBegin"), end = FindRow(sheet, "DrugEnd");
+                for (int row = 0; row < drugs.Rows.Count && begin + 1 + row < end; row++)
                 {
                     for (int i = skip; i < drugFields.Length; i++)
                     {

@@ -45,18 +45,13 @@ namespace System.Data.OleDb
             Connection.Open();
         }
 
-        public void Close()
+        public void Dispose()
         {
             if (Connection != null)
             {
                 Connection.Dispose();
                 Connection = null;
             }
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
     }
 
@@ -78,11 +73,6 @@ namespace System.Data.OleDb
         public int ExecuteNonQuery()
         {
             return command.ExecuteNonQuery();
-        }
-
-        public object ExecuteScalar()
-        {
-            return command.ExecuteScalar();
         }
 
         public IDataReader ExecuteReader()
