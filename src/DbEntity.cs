@@ -290,7 +290,7 @@ values ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10
 '{16}', '{17}', '{18}', '{19}', {20}, '{21}', '{22}', {23}, {24} )";
 
                             strSQL = string.Format(strSQL,   //0
-                                                            tableInfo["Ak090"],  //1
+                                                            tableInfo["Ak090"].ToString().Trim() == "" ? "null" : tableInfo["Ak090"],  //1
                                                             Global.EscapeString(tableInfo["目录编号"].ToString()),   //2
                                                             Global.EscapeString(tableInfo["目录名称"].ToString()),   //3
                                                             Global.EscapeString(tableInfo["目录剂型"].ToString()),   //4

@@ -18,6 +18,8 @@ namespace Tests
             TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { 1003L, "Z003", "丙", "丸剂" }, new object[] { 1004L, "Z004", "丁", "丸剂" }), false), "丙", TestData.Row2);
             TestData.Save(new PriceFiling("", TestData.Leechdom(new object[] { DBNull.Value, "", "", "" }), false), "戊", TestData.Row1);
             TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1005L, "X005", "己", "片剂" }), false), "己", TestData.Row1, TestData.Row2);
+            string blank = TestData.Save(new AlterationFiling("", TestData.Leechdom(new object[] { 1006L, "X006", "庚", "片剂" }), false), "庚", TestData.Row1);
+            TestData.Query("update 药品备案信息变更申报表 set AK090 = null where ID = " + blank);
             string file = Path.GetTempFileName();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Template.mdb"), file, true);
 
@@ -29,8 +31,8 @@ namespace Tests
             Assert.All(register.Rows.Cast<DataRow>(), r => Assert.Equal(DateTime.Today, r["申报时间"]));
             DataTable price = TestData.Query("select 通用名称, 规格, AK0901, AK0902, 目录中对比参照目录名称2 from 价格管理药品备案表 order by 通用名称", file);
             Assert.Equal(new[] { "丙 20mg 1003 1004 丁", "戊 10mg   " }, price.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
-            DataTable alteration = TestData.Query("select Ak090, 通用名称, 规格, 申请变更内容 from 药品备案信息变更申报表 order by 规格", file);
-            Assert.Equal(new[] { "1005 己 10mg 申请变更内容值", "1005 己 20mg 申请变更内容值" }, alteration.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            DataTable alteration = TestData.Query("select Ak090, 通用名称, 规格, 申请变更内容 from 药品备案信息变更申报表 order by 通用名称, 规格", file);
+            Assert.Equal(new[] { "1005 己 10mg 申请变更内容值", "1005 己 20mg 申请变更内容值", " 庚 10mg 申请变更内容值" }, alteration.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             foreach (string table in new[] { "药品备案表", "价格管理药品备案表", "药品备案信息变更申报表" })
             {
                 Assert.All(TestData.Query("select 导出报盘时间 from " + table).Rows.Cast<DataRow>(), r => Assert.IsType<DateTime>(r[0]));
