@@ -288,7 +288,7 @@ namespace 药品资质备案信息采集
                 }
             }
 
-            SetMemo(cells, 16, "药品适应症", 65556);
+            SetMemo(cells, 16, "药品适应症", 65536);
             SetMemo(cells, 17, "药品用法用量", 65536);
 
             SetLabel(cells, 18, 0, "药品生产企业名称");

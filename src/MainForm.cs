@@ -29,6 +29,7 @@ namespace 药品资质备案信息采集
                 this.Visible = false;
                 PriceTableManagerForm frm = new PriceTableManagerForm();
                 frm.ShowDialog();
+                frm.Dispose();
                 this.Visible = true;
 
                 return;
@@ -48,6 +49,7 @@ namespace 药品资质备案信息采集
             this.Visible = false;
             TableManagerForm form = new TableManagerForm(type);
             form.ShowDialog();
+            form.Dispose();
             this.Visible = true;
         }
 

@@ -65,7 +65,11 @@ namespace 药品资质备案信息采集
         {
             LeechdomForm choice = new LeechdomForm(LeechdomCount);
             ArrayList leechdom = choice.ShowDialog(this) == DialogResult.OK ? choice.Leechdom : null;
-            CreateFiling("", leechdom, false).ShowDialog(this);
+            choice.Dispose();
+            using (DrugFiling filing = CreateFiling("", leechdom, false))
+            {
+                filing.ShowDialog(this);
+            }
             LoadList();
         }
 
@@ -77,7 +81,10 @@ namespace 药品资质备案信息采集
                 return;
             }
             // The stored row stands for the catalog entries the form was saved with.
-            CreateFiling(row["ID"].ToString(), new ArrayList { row }, !(row["导出报盘时间"] is DBNull)).ShowDialog(this);
+            using (DrugFiling filing = CreateFiling(row["ID"].ToString(), new ArrayList { row }, !(row["导出报盘时间"] is DBNull)))
+            {
+                filing.ShowDialog(this);
+            }
             LoadList();
         }
 
