@@ -94,19 +94,6 @@ namespace 药品资质备案信息采集
                             2, m_leechdom);        
         }
 
-        private void btnExit_Click(object sender, EventArgs e)
-        {
-            if (m_bHasExport)
-            {
-                this.Close();
-                return;
-            }
-            if (MessageBox.Show(@"该药品是否还有其它规格需要输入?", @"操作提示", MessageBoxButtons.YesNo) == DialogResult.No)
-            {                
-                this.Close();
-            }
-        }
-
         private void DrugFiling_Load(object sender, EventArgs e)
         {
             // Today's date is written before the guard below, so it is filled even when nothing is
@@ -131,7 +118,7 @@ namespace 药品资质备案信息采集
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnExit_Click(object sender, EventArgs e)
         {
             // Exported records close without asking about further specifications.
             if (m_bHasExport)
