@@ -179,7 +179,7 @@ namespace 药品资质备案信息采集
             this.fpSpread1.TabStripInsertTab = false;
             this.fpSpread1.TabStripPolicy = FarPoint.Win.Spread.TabStripPolicy.Always;
             this.fpSpread1.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
-            this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick_1);
+            this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
             this.fpSpread1.EditError += new FarPoint.Win.Spread.EditErrorEventHandler(this.fpSpread1_EditError);
             // 
             // fpSpread1_Sheet1

@@ -27,13 +27,11 @@ namespace 药品资质备案信息采集
 
         string[] m_sDrugFieldsNullable = {"中标价","中标零售价","发改委定价"};
 
-        private int m_lastRow;
-        private int m_lastCol;
         System.Collections.ArrayList m_leechdom;
         private string m_sId;
         private bool m_bHasExport;
         public DrugFiling(string sId, System.Collections.ArrayList Leechdom,bool bHasExport)
-            {
+        {
             InitializeComponent();
             fpSpread1_Sheet1.SelectionUnit = FarPoint.Win.Spread.Model.SelectionUnit.Cell;
             Global.SetTabStop(ref fpSpread1_Sheet1);
@@ -59,9 +57,6 @@ namespace 药品资质备案信息采集
         {
         }
 
-        private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
-        {
-        }
         //没有进入的编辑
         private void fpSpread1_EditError(object sender, FarPoint.Win.Spread.EditErrorEventArgs e)
         {
@@ -109,7 +104,7 @@ namespace 药品资质备案信息采集
             Global.LoadAndBind(ref fpSpread1_Sheet1, m_tableType, m_sTableName, "药品基本信息表", m_sId, m_leechdom, m_sFields, m_sDrugFields,2);
         }
 
-        private void fpSpread1_CellClick_1(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
+        private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
         {
         }
 
