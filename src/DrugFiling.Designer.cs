@@ -97,7 +97,7 @@ namespace 药品资质备案信息采集
             FarPoint.Win.Spread.CellType.TextCellType memoCellType = new FarPoint.Win.Spread.CellType.TextCellType();
             memoCellType.MaxLength = maxLength;
             memoCellType.Multiline = true;
-            ((FarPoint.Win.Spread.CellType.EditBaseCellType)memoCellType).WordWrap = true;
+            memoCellType.WordWrap = true;
             FarPoint.Win.Spread.Cell cell = cells.Get(row, 1);
             cell.Border = FrameBorder();
             cell.CellType = memoCellType;
@@ -138,7 +138,7 @@ namespace 药品资质备案信息采集
             dateCellType.CalendarSurroundingDaysColor = System.Drawing.SystemColors.GrayText;
             dateCellType.DateDefault = defaultValue;
             dateCellType.DateSeparator = "-";
-            ((FarPoint.Win.Spread.CellType.EditBaseCellType)dateCellType).DropDownButton = true;
+            dateCellType.DropDownButton = true;
             dateCellType.MaximumTime = System.TimeSpan.Parse("23:59:59.9999999");
             dateCellType.SimpleEdit = true;
             dateCellType.TimeDefault = defaultValue;
@@ -383,7 +383,7 @@ namespace 药品资质备案信息采集
             this.fpSpread1_Sheet1.NullBackColor = System.Drawing.SystemColors.Window;
             this.fpSpread1_Sheet1.RowHeader.Columns.Default.Resizable = false;
             this.fpSpread1_Sheet1.RowHeader.Visible = false;
-            for (int row = 0; row < 23; row++)
+            for (int row = 0; row < this.fpSpread1_Sheet1.RowCount; row++)
             {
                 float height = 25F;
                 if (row == 0)
