@@ -75,8 +75,8 @@ namespace 药品资质备案信息采集
                 fileDialog.CheckPathExists = true;
                 fileDialog.OverwritePrompt = true;      //文件已存在是否提示
                 fileDialog.ValidateNames = true;        //检查文件名是否为空
-                fileDialog.Title = string.Format("导出医保药品备案采集文件");
-                fileDialog.Filter = string.Format("医保药品备案采集文件(*)|*|所有文件(*.*)|*.*");
+                fileDialog.Title = "导出医保药品备案采集文件";
+                fileDialog.Filter = "医保药品备案采集文件(*)|*|所有文件(*.*)|*.*";
 
                 if (fileDialog.ShowDialog() != DialogResult.OK)
                 {
